@@ -1,0 +1,8 @@
+#pragma warning disable 1591
+
+namespace teldeno {
+	
+	public class Resource : global::_Microsoft.Android.Resource.Designer.ResourceConstant {
+	}
+}
+#pragma warning restore 1591
