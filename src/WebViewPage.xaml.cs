@@ -59,11 +59,13 @@ public partial class WebViewPage : MasterPage
 
     private void ModifyEntry()
     {
+#if ANDROID
         WebViewHandler.Mapper.PrependToMapping("MyCustomization", (handler, view) =>
         {
             var nativeWebView = handler.PlatformView;
             nativeWebView.Settings.SetSupportMultipleWindows(false);
         });
+#endif
     }
 
     private void WebView_Navigated(object sender, WebNavigatedEventArgs e)

@@ -1,6 +1,5 @@
 using teldeno.Enums;
 using teldeno.ViewModels;
-using teldeno.Views.Export;
 
 namespace teldeno.Views.Teacher;
 

@@ -1,0 +1,10 @@
+namespace teldeno.Enums;
+
+public enum ContentCategory
+{
+    BehavioralCompetencies,
+    LanguageCompetencies,
+    CognitiveAndTechnologicalCompetencies,
+    EducationalCompetencies,
+    Specialty
+}

@@ -1,0 +1,10 @@
+namespace teldeno.Enums;
+
+public enum ContentType
+{
+    Materials,
+    PDFExams,
+    GoogleFormsExams,
+    InteractiveExams,
+    Videos
+}

@@ -1,0 +1,11 @@
+namespace teldeno.Enums;
+
+public enum Specialty
+{
+    Arabic,
+    English,
+    Mathematics,
+    Science,
+    SocialStudies,
+    Computer
+}

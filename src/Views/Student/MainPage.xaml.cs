@@ -1,0 +1,9 @@
+namespace teldeno.Views.Student;
+
+public partial class MainPage : MasterPage
+{
+    public MainPage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,38 @@
+using Plugin.MauiMTAdmob;
+using Plugin.MauiMTAdmob.Controls;
+using Xunit;
+
+namespace teldeno.Tests;
+
+public class AppTests : AppTest
+{
+    [Fact]
+    public void LaunchInitializesAdsWithPersonalizedAds()
+    {
+        CrossMauiMTAdmob.Current.UserPersonalizedAds = false;
+        Launch();
+        Assert.Contains("ads: MobileAds initialized", output.ToString());
+        Assert.True(CrossMauiMTAdmob.Current.UserPersonalizedAds);
+    }
+
+    [Fact]
+    public void HeaderOpensTelegram_ShowsBanner_HidesHome()
+    {
+        Launch();
+        var buttons = Top.GetVisualTreeDescendants().OfType<Button>().ToList();
+        buttons.Single(b => b.Text == "\uF2C6").SendClicked();
+        Assert.Contains("browser: https://t.me/sample_channel", output.ToString());
+        Assert.Equal("ca-app-pub-0000000000000000/0000000000", Find<MTAdView>(Top).AdsId);
+        Assert.False(buttons.Single(b => b.Text == "\uE822").IsVisible);
+    }
+
+    [Fact]
+    public void StudentBranchShowsComingSoon()
+    {
+        Launch();
+        SharedActions.GoToHome();
+        Tap("btnStudentBranch");
+        Assert.IsType<Views.Student.MainPage>(Top);
+        Assert.Equal("Comming Soon...", ((Label)((ContentPage)Top).Content).Text);
+    }
+}
