@@ -12,6 +12,12 @@ public partial class App : Application
         InitializeComponent();
         // Set before the first page is built so any ad shown there uses this setting.
         CrossMauiMTAdmob.Current.UserPersonalizedAds = true;
-        MainPage = new MainPage();
+        // The branch RootPage stored opens at once; with none stored, RootPage asks for it.
+        MainPage = Preferences.Get("Branch", "") switch
+        {
+            "Teacher" => new MainPage(),
+            "Student" => new Views.Student.MainPage(),
+            _ => new Views.RootPage()
+        };
     }
 }

@@ -127,6 +127,7 @@ public class MainActivity : MauiAppCompatActivity
                     var viewModel = new ContentsViewModel(specialty, category, contentType);
 
                     await Microsoft.Maui.Controls.Application.Current!.MainPage!.Navigation.PushModalAsync(new ContentListPage(viewModel));
+                    viewModel.IsBusy = true;
                 }
             }
             // These keys are removed even when no page opened, so a bad URL or path is not

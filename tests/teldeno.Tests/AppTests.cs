@@ -19,6 +19,7 @@ public class AppTests : AppTest
     public void HeaderOpensTelegram_ShowsBanner_HidesHome()
     {
         Launch();
+        Tap("btnTeacherBranch");
         var buttons = Top.GetVisualTreeDescendants().OfType<Button>().ToList();
         buttons.Single(b => b.Text == "\uF2C6").SendClicked();
         Assert.Contains("browser: https://t.me/sample_channel", output.ToString());
@@ -27,12 +28,27 @@ public class AppTests : AppTest
     }
 
     [Fact]
-    public void StudentBranchShowsComingSoon()
+    public void FirstLaunchAsksForTheBranch_TeacherButtonStoresIt()
     {
         Launch();
+        Assert.IsType<Views.RootPage>(Top);
+
+        Tap("btnTeacherBranch");
+        Assert.IsType<Views.Teacher.MainPage>(Top);
+        Launch();
+        Assert.IsType<Views.Teacher.MainPage>(Top);
+
         SharedActions.GoToHome();
+        Assert.IsType<Views.RootPage>(Top);
+    }
+
+    [Fact]
+    public void StudentBranchShowsComingSoon_AndOpensAtNextLaunch()
+    {
+        Launch();
         Tap("btnStudentBranch");
-        Assert.IsType<Views.Student.MainPage>(Top);
         Assert.Equal("Comming Soon...", ((Label)((ContentPage)Top).Content).Text);
+        Launch();
+        Assert.IsType<Views.Student.MainPage>(Top);
     }
 }

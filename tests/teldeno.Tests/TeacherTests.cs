@@ -13,7 +13,7 @@ public class TeacherTests : AppTest
     public void SpecialtyButtonOpensItsDepartments()
     {
         Launch();
-        Tap("btnMathematics");
+        Tap("btnTeacherBranch", "btnMathematics");
         Assert.IsType<DepartmentsPage>(Top);
     }
 
@@ -21,7 +21,7 @@ public class TeacherTests : AppTest
     public void CategoryButtonOpensContentTypes_InteractiveExamsOnlyAlerts()
     {
         Launch();
-        Tap("btnArabic", "btnLanguageCompetencies");
+        Tap("btnTeacherBranch", "btnArabic", "btnLanguageCompetencies");
         Assert.IsType<ContentTypePage>(Top);
 
         Back();
@@ -34,7 +34,7 @@ public class TeacherTests : AppTest
     public void ContentTypeButtonOpensLoadedList_InteractiveExamsOnlyAlerts()
     {
         Launch();
-        Tap("btnArabic", "btnBehavioralCompetencies", "GoogleFormsExamsButton");
+        Tap("btnTeacherBranch", "btnArabic", "btnBehavioralCompetencies", "GoogleFormsExamsButton");
         Assert.IsType<ContentListPage>(Top);
         Assert.Equal(ContentType.GoogleFormsExams, List.contentType);
         Assert.Equal("اختبار الكفايات السلوكية", Assert.Single(List.ContentList).Name);
@@ -50,7 +50,7 @@ public class TeacherTests : AppTest
     public void ContentList_PullReloads_ItemOpensWebPage()
     {
         Launch();
-        Tap("btnArabic", "btnSpecialty", "VideosButton");
+        Tap("btnTeacherBranch", "btnArabic", "btnSpecialty", "VideosButton");
         Assert.Equal(2, List.ContentList.Count);
 
         List.ContentList.Clear();
@@ -67,7 +67,7 @@ public class TeacherTests : AppTest
     public void ContentList_KeyWithNoEntryIsEmpty()
     {
         Launch();
-        Tap("btnEnglish", "btnSpecialty", "VideosButton");
+        Tap("btnTeacherBranch", "btnEnglish", "btnSpecialty", "VideosButton");
         Assert.IsType<ContentListPage>(Top);
         Assert.Empty(List.ContentList);
         Assert.False(List.IsBusy);

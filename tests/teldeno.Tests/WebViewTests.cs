@@ -15,7 +15,7 @@ public class WebViewTests : AppTest
     public void YoutubeLinkIsEmbedded_OpenInYoutubeOpensTheLinkAsGiven()
     {
         Launch();
-        Open("btnArabic", "btnSpecialty", "VideosButton");
+        Open("btnTeacherBranch", "btnArabic", "btnSpecialty", "VideosButton");
         var page = (WebViewPage)Top;
         Assert.Equal("https://www.youtube.com/embed/aBcDeFgHiJk?autoplay=true&mute=false", ((UrlWebViewSource)Find<WebView>(page).Source).Url);
         Assert.True(page.FindByName<Button>("btnOpenInYoutube").IsVisible);
@@ -37,7 +37,7 @@ public class WebViewTests : AppTest
     public void DriveLinkIsShiftedUp_OtherLinksAreNot()
     {
         Launch();
-        Open("btnArabic", "btnSpecialty", "PDFExamsButton");
+        Open("btnTeacherBranch", "btnArabic", "btnSpecialty", "PDFExamsButton");
         Assert.Equal(new Thickness(0, -45, 0, 0), Find<WebView>(Top).Margin);
         Assert.False(((WebViewPage)Top).IsVideo);
 
@@ -48,7 +48,7 @@ public class WebViewTests : AppTest
     public void GoogleFormsExamAsksRewardedAd_HidesFormParts_LeavingAsksInterstitial()
     {
         Launch();
-        Open("btnArabic", "btnBehavioralCompetencies", "GoogleFormsExamsButton");
+        Open("btnTeacherBranch", "btnArabic", "btnBehavioralCompetencies", "GoogleFormsExamsButton");
         Assert.Contains("ads: load rewarded ca-app-pub-0000000000000000/0000000000\nads: show rewarded", output.ToString());
 
         var webView = Find<WebView>(Top);
@@ -71,7 +71,7 @@ public class WebViewTests : AppTest
     public void MaterialsAskNoRewardedAd_FailedLoadClearsTheSource()
     {
         Launch();
-        Open("btnArabic", "btnBehavioralCompetencies", "MaterialsButton");
+        Open("btnTeacherBranch", "btnArabic", "btnBehavioralCompetencies", "MaterialsButton");
         Assert.DoesNotContain("rewarded", output.ToString());
 
         var webView = Find<WebView>(Top);
