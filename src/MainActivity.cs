@@ -92,7 +92,7 @@ public class MainActivity : MauiAppCompatActivity
                 Preferences.Set(key, value);
             }
             // Clearing the extras stops the same notification from being handled again.
-            intent.Extras.Clear();
+            intent.ReplaceExtras(new Bundle());
         }
 
         // NavigationID wins over Update, which wins over Advertisement; only one page opens per

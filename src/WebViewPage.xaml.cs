@@ -60,6 +60,8 @@ public partial class WebViewPage : MasterPage
     private void ModifyEntry()
     {
 #if ANDROID
+        if (WebViewHandler.Mapper.GetProperty("MyCustomization") is not null)
+            return;
         WebViewHandler.Mapper.PrependToMapping("MyCustomization", (handler, view) =>
         {
             var nativeWebView = handler.PlatformView;

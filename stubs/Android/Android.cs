@@ -107,11 +107,20 @@ namespace Android.Content
 
     public class Intent
     {
-        public Bundle? Extras { get; private set; }
+        private Bundle? extras;
+
+        /// <summary>A copy, as on Android: changing it leaves the intent's extras as they are.</summary>
+        public Bundle? Extras => extras is null ? null : new Bundle(extras);
 
         public Intent PutExtra(string name, string? value)
         {
-            (Extras ??= new Bundle()).PutString(name, value);
+            (extras ??= new Bundle()).PutString(name, value);
+            return this;
+        }
+
+        public Intent ReplaceExtras(Bundle? extras)
+        {
+            this.extras = extras is null ? null : new Bundle(extras);
             return this;
         }
     }
@@ -147,6 +156,12 @@ namespace Android.OS
     public class Bundle
     {
         private readonly Dictionary<string, string?> values = [];
+
+        public Bundle()
+        {
+        }
+
+        public Bundle(Bundle bundle) => values = new(bundle.values);
 
         public ICollection<string>? KeySet() => values.Keys;
 
