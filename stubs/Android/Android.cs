@@ -118,9 +118,9 @@ namespace Android.Content
             return this;
         }
 
-        public Intent ReplaceExtras(Bundle? extras)
+        public Intent ReplaceExtras(Bundle extras)
         {
-            this.extras = extras is null ? null : new Bundle(extras);
+            this.extras = new Bundle(extras);
             return this;
         }
     }
