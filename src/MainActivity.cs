@@ -116,14 +116,14 @@ public class MainActivity : MauiAppCompatActivity
                 if (path is not null && path.Length > 2)
                 {
                     var specialtyText = path[0];
-                    var contentTypeText = path[1];
-                    var itemTypeText = path[2];
+                    var categoryText = path[1];
+                    var contentTypeText = path[2];
 
                     // A part that fails to parse leaves that enum at its default value rather than
                     // stopping navigation.
                     Enum.TryParse(specialtyText, out Specialty specialty);
-                    Enum.TryParse(contentTypeText, out ContentCategory category);
-                    Enum.TryParse(itemTypeText, out ContentType contentType);
+                    Enum.TryParse(categoryText, out ContentCategory category);
+                    Enum.TryParse(contentTypeText, out ContentType contentType);
                     var viewModel = new ContentsViewModel(specialty, category, contentType);
 
                     await Microsoft.Maui.Controls.Application.Current!.MainPage!.Navigation.PushModalAsync(new ContentListPage(viewModel));
