@@ -22,7 +22,7 @@ public partial class WebViewPage : MasterPage
         InitializeComponent();
         // Registers a handler mapping before the web view is created, so the native view refuses
         // to open extra windows.
-        ModifyEntry();
+        ModifyWebView();
         Url = IsYoutubeVideo(url) ? ConvertToEmbedVideo(url) : url;
         this.contentType = contentType;
         // Drive pages are shifted up 45 units to push their top bar out of view; every other
@@ -57,7 +57,7 @@ public partial class WebViewPage : MasterPage
         return new Thickness(0, 0, 0, 0);
     }
 
-    private void ModifyEntry()
+    private void ModifyWebView()
     {
 #if ANDROID
         if (WebViewHandler.Mapper.GetProperty("MyCustomization") is not null)
