@@ -45,8 +45,7 @@ public partial class WebViewPage : MasterPage
         var matches = regex.Matches(url);
         if (matches.Count > 0)
         {
-            Match match = matches[0];
-            return $"https://www.youtube.com/embed/{match}?autoplay=true&mute=false";
+            return $"https://www.youtube.com/embed/{matches[0]}?autoplay=true&mute=false";
         }
         return null;
     }
