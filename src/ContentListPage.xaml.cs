@@ -25,10 +25,10 @@ public partial class ContentListPage : MasterPage
             return;
         }
 
-        var result = collection.SelectedItem as Models.Content;
+        var content = collection.SelectedItem as Models.Content;
         // Resetting the selection lets the same item be tapped again.
         collection.SelectedItem = null;
         // The view model's content type is passed on to the web page.
-        await Navigation.PushModalAsync(new WebViewPage(result!.Url, viewModel.contentType));
+        await Navigation.PushModalAsync(new WebViewPage(content!.Url, viewModel.contentType));
     }
 }
